@@ -22,7 +22,7 @@ namespace XNAGUI
         GraphicsDeviceManager graphics;
         ContentManager content;
         private Viewport m_DefaultViewPort;
-        private UWB_UI_GUI m_GUI;
+        private TELRILIA_UI_GUI m_GUI;
         private SpriteFont m_Arial8;
         public Game1()
         {
@@ -44,57 +44,57 @@ namespace XNAGUI
         {
             // Created before base.Initialize so the GUI holds the content manager and device
             // manager when graphics content gets loaded.
-            m_GUI = new UWB_UI_GUI(graphics, content);
+            m_GUI = new TELRILIA_UI_GUI(graphics, content);
             base.Initialize();
             // Each container takes x, y, width, height and a fill colour; they are added to the
             // GUI later in this order.
-            UWB_UI_Container tempContainer = new UWB_UI_Container(20,60,790,535, Color.Azure);
-            UWB_UI_Container tempContainer1 = new UWB_UI_Container(10,200,780,390, Color.SlateGray);
-            UWB_UI_Container tempContainer2 = new UWB_UI_Container(300, 300, 400, 100, Color.Silver);
+            TELRILIA_UI_Container tempContainer = new TELRILIA_UI_Container(20,60,790,535, Color.Azure);
+            TELRILIA_UI_Container tempContainer1 = new TELRILIA_UI_Container(10,200,780,390, Color.SlateGray);
+            TELRILIA_UI_Container tempContainer2 = new TELRILIA_UI_Container(300, 300, 400, 100, Color.Silver);
             // Rows are spaced by the font's line spacing plus 3 pixels, so m_Arial8 must already
-            // be loaded here; base.Initialize above triggers LoadGraphicsContent.
+            // be loaded here; base.Initialize above triggers LoadContent.
             for (int i = 0; i < 5; i++)
             {
                 // Items in one container share the keys "CheckBox0" to "CheckBox4"; the other
                 // containers reuse them, so keys are only distinct per container.
-                tempContainer.AddItem(new UWB_UI_Item("CheckBox" + i,
-                    (new UWB_UI_CheckBox("Container 1: Check Box " + i,
+                tempContainer.AddItem(new TELRILIA_UI_Item("CheckBox" + i,
+                    (new TELRILIA_UI_CheckBox("Container 1: Check Box " + i,
                         new Vector2(5, 5 + i * (m_Arial8.LineSpacing + 3)),
                         tempContainer, 
                         m_Arial8))));
-                tempContainer1.AddItem(new UWB_UI_Item("CheckBox" + i, 
-                    (new UWB_UI_CheckBox("Container 2: Check Box " + i, 
+                tempContainer1.AddItem(new TELRILIA_UI_Item("CheckBox" + i, 
+                    (new TELRILIA_UI_CheckBox("Container 2: Check Box " + i, 
                         new Vector2(5, 5 + i * (m_Arial8.LineSpacing + 3)),
                         tempContainer1, 
                         m_Arial8))));
-                tempContainer2.AddItem(new UWB_UI_Item("CheckBox" + i, 
-                    (new UWB_UI_CheckBox("Container 3: Check Box " + i, 
+                tempContainer2.AddItem(new TELRILIA_UI_Item("CheckBox" + i, 
+                    (new TELRILIA_UI_CheckBox("Container 3: Check Box " + i, 
                         new Vector2(5, 5 + i * (m_Arial8.LineSpacing + 3)),
                         tempContainer2, 
                         m_Arial8))));
             }
             // The two sets sit in the same container at x 200 and x 400, so each set's buttons
             // line up with the check box rows.
-            UWB_UI_RadioButtonSet tempRadioSet1, tempRadioSet2;
-            tempRadioSet1 = new UWB_UI_RadioButtonSet();
+            TELRILIA_UI_RadioButtonSet tempRadioSet1, tempRadioSet2;
+            tempRadioSet1 = new TELRILIA_UI_RadioButtonSet();
             //add radio set to container.
-            tempContainer.AddItem(new UWB_UI_Item("Radio Set 1", tempRadioSet1));
+            tempContainer.AddItem(new TELRILIA_UI_Item("Radio Set 1", tempRadioSet1));
             //add radio buttons to radio set
             for (int i = 0; i < 5; i++)
             {
                 //add radio buttons to both containers (Needs to go after container has the set added to itself in order to keep radio buttons grouped together.
-                tempRadioSet1.addRadioButton(new UWB_UI_RadioButton("Radio Set 1: Radio Button " + i,
+                tempRadioSet1.addRadioButton(new TELRILIA_UI_RadioButton("Radio Set 1: Radio Button " + i,
                         new Vector2(200, 5 + i * (m_Arial8.LineSpacing + 3)),
                         tempContainer,
                         m_Arial8));
             }
-            tempRadioSet2 = new UWB_UI_RadioButtonSet();
-            tempContainer.AddItem(new UWB_UI_Item("Radio Set 2", tempRadioSet2));
+            tempRadioSet2 = new TELRILIA_UI_RadioButtonSet();
+            tempContainer.AddItem(new TELRILIA_UI_Item("Radio Set 2", tempRadioSet2));
             //add radio buttons to radio set
             for (int i = 0; i < 5; i++)
             {
                 //add radio buttons to both containers (Needs to go after container has the set added to itself in order to keep radio buttons grouped together.
-                tempRadioSet2.addRadioButton(new UWB_UI_RadioButton("Radio Set 2: Radio Button " + i,
+                tempRadioSet2.addRadioButton(new TELRILIA_UI_RadioButton("Radio Set 2: Radio Button " + i,
                         new Vector2(400, 5 + i * (m_Arial8.LineSpacing + 3)),
                         tempContainer,
                         m_Arial8));
@@ -104,8 +104,8 @@ namespace XNAGUI
             // buttons are placed.
             for (int i = 0; i < 5; i++)
             {
-                tempContainer1.AddItem(new UWB_UI_Item("Label " + i, 
-                    (new UWB_UI_Label("Label " + i, 
+                tempContainer1.AddItem(new TELRILIA_UI_Item("Label " + i, 
+                    (new TELRILIA_UI_Label("Label " + i, 
                         new Vector2(200, 5 + i * (m_Arial8.LineSpacing + 3)),
                         tempContainer1,
                         m_Arial8))));
@@ -113,38 +113,38 @@ namespace XNAGUI
 
             // The label text starts from the slider's current value and sits 5 pixels right of the
             // slider; the listener keeps it in step afterwards.
-            UWB_UI_SliderBar sldbr = new UWB_UI_SliderBar(new Vector2(400, 5), 100, tempContainer1);
-            UWB_UI_Label lbl1 = new UWB_UI_Label(sldbr.Value + "", sldbr.getPosition() + new Vector2(sldbr.Width + 5, 0), tempContainer1, m_Arial8);
+            TELRILIA_UI_SliderBar sldbr = new TELRILIA_UI_SliderBar(new Vector2(400, 5), 100, tempContainer1);
+            TELRILIA_UI_Label lbl1 = new TELRILIA_UI_Label(sldbr.Value + "", sldbr.getPosition() + new Vector2(sldbr.Width + 5, 0), tempContainer1, m_Arial8);
             sldbr.AddListener(new SliderBarListener(sldbr,lbl1));
             // Sliders are stacked with line spacing plus 10 pixels, wider than the check box rows,
             // to leave room for the bar.
-            UWB_UI_SliderBar sldbr1 = new UWB_UI_SliderBar(new Vector2(400, 5 + (m_Arial8.LineSpacing + 10)), 100, tempContainer1);
+            TELRILIA_UI_SliderBar sldbr1 = new TELRILIA_UI_SliderBar(new Vector2(400, 5 + (m_Arial8.LineSpacing + 10)), 100, tempContainer1);
             // Value and width are set before the label is built, so the label starts at the new
             // value and at the new right edge, 205 pixels from x 400.
             sldbr1.SetValue(0);
             sldbr1.SetWidth(200);
-            UWB_UI_Label lbl2 = new UWB_UI_Label(sldbr1.Value + "", sldbr1.getPosition() + new Vector2(sldbr1.Width + 5, 0), tempContainer1, m_Arial8);
+            TELRILIA_UI_Label lbl2 = new TELRILIA_UI_Label(sldbr1.Value + "", sldbr1.getPosition() + new Vector2(sldbr1.Width + 5, 0), tempContainer1, m_Arial8);
             sldbr1.AddListener(new SliderBarListener(sldbr1, lbl2));
 
-            UWB_UI_SliderBar sldbr2 = new UWB_UI_SliderBar(new Vector2(400, 5 + 2 * (m_Arial8.LineSpacing + 10)), 100, tempContainer1);
+            TELRILIA_UI_SliderBar sldbr2 = new TELRILIA_UI_SliderBar(new Vector2(400, 5 + 2 * (m_Arial8.LineSpacing + 10)), 100, tempContainer1);
             sldbr2.SetValue(100);
             sldbr2.SetWidth(75);
-            UWB_UI_Label lbl3 = new UWB_UI_Label(sldbr2.Value + "", sldbr2.getPosition() + new Vector2(sldbr2.Width + 5, 0), tempContainer1, m_Arial8);
+            TELRILIA_UI_Label lbl3 = new TELRILIA_UI_Label(sldbr2.Value + "", sldbr2.getPosition() + new Vector2(sldbr2.Width + 5, 0), tempContainer1, m_Arial8);
             sldbr2.AddListener(new SliderBarListener(sldbr2, lbl3));
 
 
             // Sliders and labels are created first but added to the container only here, after
             // their listeners are attached.
-            tempContainer1.AddItem(new UWB_UI_Item("SliderBar1", sldbr));
-            tempContainer1.AddItem(new UWB_UI_Item("Label1", lbl1));
-            tempContainer1.AddItem(new UWB_UI_Item("SliderBar2", sldbr1));
-            tempContainer1.AddItem(new UWB_UI_Item("Label2", lbl2));
-            tempContainer1.AddItem(new UWB_UI_Item("SliderBar3", sldbr2));
-            tempContainer1.AddItem(new UWB_UI_Item("Label3", lbl3));
+            tempContainer1.AddItem(new TELRILIA_UI_Item("SliderBar1", sldbr));
+            tempContainer1.AddItem(new TELRILIA_UI_Item("Label1", lbl1));
+            tempContainer1.AddItem(new TELRILIA_UI_Item("SliderBar2", sldbr1));
+            tempContainer1.AddItem(new TELRILIA_UI_Item("Label2", lbl2));
+            tempContainer1.AddItem(new TELRILIA_UI_Item("SliderBar3", sldbr2));
+            tempContainer1.AddItem(new TELRILIA_UI_Item("Label3", lbl3));
 
             // AddChild with two strings adds under the root; with three, the first names the
             // existing parent, so parents must be added before their children.
-            UWB_UI_TreeView tv = new UWB_UI_TreeView("Root", "Root", tempContainer1, m_Arial8);
+            TELRILIA_UI_TreeView tv = new TELRILIA_UI_TreeView("Root", "Root", tempContainer1, m_Arial8);
             tv.AddChild("Child 1", "Child 1");
             tv.AddChild("Child 2", "Child 2");
             tv.AddChild("Child 3", "Child 3");
@@ -162,11 +162,11 @@ namespace XNAGUI
             // Child 3 is collapsed after its children are added, so it starts closed with its
             // three children hidden.
             tv.GetChild("Child 3").IsCollapsed = true;
-            tempContainer1.AddItem(new UWB_UI_Item("TreeView", tv));
+            tempContainer1.AddItem(new TELRILIA_UI_Item("TreeView", tv));
 
-            m_GUI.AddItem(new UWB_UI_Item("tempContainer", tempContainer));
-            m_GUI.AddItem(new UWB_UI_Item("tempContainer1", tempContainer1));
-            m_GUI.AddItem(new UWB_UI_Item("tempContainer2", tempContainer2));
+            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer", tempContainer));
+            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer1", tempContainer1));
+            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer2", tempContainer2));
             // Rebuilt to the full back buffer because Draw resets the device viewport to it every
             // frame.
             m_DefaultViewPort = new Viewport();
@@ -179,24 +179,17 @@ namespace XNAGUI
         /// LoadContent will be called once per game and is the place to load
         /// all of your content.
         /// </summary>
-        protected override void LoadGraphicsContent(bool loadAllContent)
+        protected override void LoadContent()
         {
-            // The font is loaded only on a full load, as it is managed content.
-            if (loadAllContent)
-            {
-                m_Arial8 = content.Load<SpriteFont>("Font/Arial-8");
-            }
+            m_Arial8 = content.Load<SpriteFont>("Font/Arial-8");
         }
         /// <summary>
         /// UnloadContent will be called once per game and is the place to unload
         /// all content.
         /// </summary>
-        protected override void UnloadGraphicsContent(bool unloadAllContent)
+        protected override void UnloadContent()
         {
-            if (unloadAllContent)
-            {
-                content.Unload();
-            }
+            content.Unload();
         }
         /// <summary>
         /// Allows the game to run logic such as updating the world,

@@ -176,10 +176,9 @@ namespace OBLERO
         /// <param name="position">Vector2( X, Y ).</param>
         public virtual void setPosition(Vector2 position)
         {
-            // Unlike Initialize, the container origin is not added to the draw area here, while it
-            // is added to the bounding rectangle below.
-            m_DrawArea.X = (int)position.X;
-            m_DrawArea.Y = (int)position.Y;
+            // As in Initialize, the draw area takes the container origin.
+            m_DrawArea.X = (int)position.X + m_Container.X;
+            m_DrawArea.Y = (int)position.Y + m_Container.Y;
             m_Label.SetPosition(getFontPosition());
             m_BoundingRectangle.X = (int)position.X + m_Container.X;
             m_BoundingRectangle.Y = (int)position.Y + m_Container.Y;

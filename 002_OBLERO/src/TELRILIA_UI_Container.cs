@@ -165,14 +165,14 @@ namespace OBLERO
         /// <param name="mousePosition">Mouse position</param>
         public override void SetHighlighted(Point mousePosition)
         {
-            // Mouse events pass to children only while the mouse is inside the container; children
-            // outside keep whatever highlight they last had.
+            // Children get every mouse position, so they lose their highlight when it leaves;
+            // the container's own listeners hear only while the mouse is inside.
+            foreach (TELRILIA_UI_Item item in m_Items)
+            {
+                item.Item.SetHighlighted(mousePosition);
+            }
             if (m_BoundingRectangle.Contains(mousePosition))
             {
-                foreach (TELRILIA_UI_Item item in m_Items)
-                {
-                    item.Item.SetHighlighted(mousePosition);
-                }
                 ExecuteMouseOverListeners();
             }
         }
@@ -194,7 +194,7 @@ namespace OBLERO
             }
         }
         /// <summary>
-        /// Does not call base, so this container's own update listeners are never called.
+        /// Update the items, then tell this container's update listeners.
         /// </summary>
         public override void Update(GameTime gameTime)
         {
@@ -202,6 +202,7 @@ namespace OBLERO
             {
                 item.Update(gameTime);
             }
+            base.Update(gameTime);
         }
         /// <summary>
         /// Draw.

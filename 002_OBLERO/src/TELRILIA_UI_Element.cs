@@ -65,8 +65,7 @@ namespace OBLERO
         public virtual void Update(GameTime gameTime)
         {
             // The base update does nothing but notify listeners; overrides that replace it without
-            // calling base, such as those in the tree view and container, raise no update
-            // notification.
+            // calling base raise no update notification.
             ExecuteUpdateListeners();
         }
         /// <summary>

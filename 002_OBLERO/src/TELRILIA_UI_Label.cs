@@ -63,7 +63,7 @@ namespace OBLERO
 
             // Bounds match the measured text, so an empty string gives zero width.
             Vector2 fontSize = m_SpriteFont.MeasureString(text);
-            this.Bounds = new Rectangle((int)m_Position.X, (int)m_Position.Y,
+            this.m_BoundingRectangle = new Rectangle((int)m_Position.X, (int)m_Position.Y,
                 (int)fontSize.X, (int)fontSize.Y);
 
             // The background extends two pixels past the text on each side. For text 40 wide at x
@@ -98,11 +98,11 @@ namespace OBLERO
         {
             this.m_Position.X = posX + m_Container.X;
             this.m_Position.Y = posY + m_Container.Y;
-            this.Bounds.X = (int)m_Position.X;
-            this.Bounds.Y = (int)m_Position.Y;
+            this.m_BoundingRectangle.X = (int)m_Position.X;
+            this.m_BoundingRectangle.Y = (int)m_Position.Y;
 
-            this.m_BackgroundDrawArea.X = this.Bounds.X - BACKGROUND_BORDER_LENGTH;
-            this.m_BackgroundDrawArea.Y = this.Bounds.Y;
+            this.m_BackgroundDrawArea.X = this.m_BoundingRectangle.X - BACKGROUND_BORDER_LENGTH;
+            this.m_BackgroundDrawArea.Y = this.m_BoundingRectangle.Y;
         }
 
         public void SetPosition(Vector2 pos)
@@ -118,8 +118,8 @@ namespace OBLERO
                 m_Text = value;
                 // Only the width is remeasured; the height stays as set by the constructor or the
                 // Font setter.
-                this.Bounds.Width = (int)m_SpriteFont.MeasureString(this.m_Text).X;
-                this.m_BackgroundDrawArea.Width = this.Bounds.Width + BACKGROUND_BORDER_LENGTH * 2;
+                this.m_BoundingRectangle.Width = (int)m_SpriteFont.MeasureString(this.m_Text).X;
+                this.m_BackgroundDrawArea.Width = this.m_BoundingRectangle.Width + BACKGROUND_BORDER_LENGTH * 2;
             }
         }
 
@@ -137,7 +137,7 @@ namespace OBLERO
                 m_SpriteFont = value; 
                 // Height comes from the font's line spacing rather than a measured string, so it
                 // can differ from the constructor's measured height.
-                this.Bounds.Height = m_SpriteFont.LineSpacing;
+                this.m_BoundingRectangle.Height = m_SpriteFont.LineSpacing;
                 this.m_BackgroundDrawArea.Height = m_SpriteFont.LineSpacing;
             }
         }

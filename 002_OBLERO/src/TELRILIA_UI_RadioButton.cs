@@ -91,10 +91,8 @@ namespace OBLERO
         }
         public override void SetHighlighted(Point mousePosition)
         {
-            // The base method already calls the mouse-over listeners, so each listener is told
-            // twice per call.
+            // The base method tells the mouse-over listeners.
             base.SetHighlighted(mousePosition);
-            ExecuteMouseOverListeners();
         }
         /// <summary>
         /// Draw radio button.

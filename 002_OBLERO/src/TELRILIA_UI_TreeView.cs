@@ -50,7 +50,7 @@ namespace OBLERO
         /// Get the current selected node.
         /// </summary>
         /// <returns>Node</returns>
-        TELRILIA_UI_TreeViewNode getSelectedNode()
+        public TELRILIA_UI_TreeViewNode getSelectedNode()
         {
             return m_CurrentNode;
         }
@@ -58,7 +58,7 @@ namespace OBLERO
         /// Get the current selected value.
         /// </summary>
         /// <returns>Object</returns>
-        object getSelectedNodeValue()
+        public object getSelectedNodeValue()
         {
             if (m_CurrentNode != null)
                 return m_CurrentNode.Value;
@@ -175,6 +175,7 @@ namespace OBLERO
             // Node layout adds the container offset itself, so the position here is relative to
             // the container.
             m_Root.Update(m_Position.X, m_Position.Y);
+            base.Update(gameTime);
         }
         /// <summary>
         /// Draw.

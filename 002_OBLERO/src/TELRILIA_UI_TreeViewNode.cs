@@ -227,7 +227,7 @@ namespace OBLERO
         {
             TELRILIA_UI_TreeViewNode node = new TELRILIA_UI_TreeViewNode(key, value, spriteFont, m_Container);
             // The cached children height holds only the direct children's own row heights, without
-            // their subtrees; the subtrees are added during layout.
+            // their subtrees; getChildrenHeight adds the subtrees.
             m_ChildrenHeight += node.getHeight();
             m_Children.Add(node);
         }
@@ -268,8 +268,12 @@ namespace OBLERO
         float getChildrenHeight()
         {
             // Each direct child adds its row height plus 3 pixels of spacing: two 15-pixel
-            // children give 30 + 2 * 3 = 36.
-            return m_ChildrenHeight + m_Children.Count * m_VerticalTextSpacing;
+            // children give 30 + 2 * 3 = 36. An expanded child adds its own children in turn.
+            float height = m_ChildrenHeight + m_Children.Count * m_VerticalTextSpacing;
+            foreach (TELRILIA_UI_TreeViewNode child in m_Children)
+                if (!child.IsCollapsed)
+                    height += child.getChildrenHeight();
+            return height;
         }
         /// <summary>
         /// Return all children.
@@ -385,9 +389,7 @@ namespace OBLERO
                     //update y offset for next child
                     yOffset += child.getHeight() + m_VerticalTextSpacing;
 
-                    // This adds only the child's direct children heights, so a grandchild that is
-                    // itself expanded is not counted, and later siblings can overlap that deeper
-                    // subtree.
+                    // The child's whole expanded subtree.
                     if (!child.IsCollapsed)
                         yOffset += child.getChildrenHeight();
                 }
