@@ -11,8 +11,8 @@ using Xunit;
 namespace XNAGUI.Tests
 {
     /// <summary>
-    /// The one Game1 of the test run (DesktopGL allows one Game per process), driven by real X
-    /// mouse events from xdotool; run under Xvfb.
+    /// The one Game1 of the test run (DesktopGL allows one Game per process), driven through the
+    /// mouse as the game reads it; run under Xvfb.
     /// </summary>
     public class GameFixture
     {
