@@ -31,8 +31,6 @@ namespace OBLERO
         static readonly int MAX_VALUE = 100;
         // Position, relative to the container view.
         Vector2 m_Position;
-        // Bar width in pixels.
-        int m_Width;
         // Current value.
         int m_Value;
         // Set while the left button, pressed on the bar, stays down.
@@ -47,9 +45,9 @@ namespace OBLERO
         {
             m_Position = position;
             m_Value = MAX_VALUE / 2;
+            // The bar's area on screen; its width is the slider's width.
             m_BoundingRectangle = new Rectangle((int)position.X + container.X, (int)position.Y + container.Y,
-                0, SOURCE_BAR_RECTANGLE.Height);
-            SetWidth(width);
+                width, SOURCE_BAR_RECTANGLE.Height);
         }
         /// <summary>
         /// Load bases static images, only needs to be called once.
@@ -84,7 +82,7 @@ namespace OBLERO
         /// </summary>
         public int Width
         {
-            get { return m_Width; }
+            get { return m_BoundingRectangle.Width; }
         }
         /// <summary>
         /// Set width.
@@ -92,7 +90,6 @@ namespace OBLERO
         /// <param name="width">Width in pixels.</param>
         public void SetWidth(int width)
         {
-            m_Width = width;
             m_BoundingRectangle.Width = width;
         }
         /// <summary>
@@ -108,7 +105,7 @@ namespace OBLERO
         /// </summary>
         private int getTravel()
         {
-            return m_Width - SOURCE_KNOB_RECTANGLE.Width;
+            return m_BoundingRectangle.Width - SOURCE_KNOB_RECTANGLE.Width;
         }
         /// <summary>
         /// Set the value from the screen x the knob's centre is moved to.
