@@ -52,6 +52,19 @@ namespace XNAGUI.Tests
         }
 
         [Fact]
+        public void MovedOrResizedContainerTestsClicksAgainstItsNewArea()
+        {
+            TELRILIA_UI_CheckBox box = new TELRILIA_UI_CheckBox("Box", new Vector2(0, 90), m_Container, m_Font);
+            m_Container.AddItem("Box", box);
+            m_Container.Height = 120;
+            m_Container.SetSelected(new Point(302, 402));
+            Assert.True(box.IsSelected);
+            m_Container.Y = 400;
+            m_Container.SetSelected(new Point(302, 392));
+            Assert.True(box.IsSelected);
+        }
+
+        [Fact]
         public void TreeViewLaysOutDeepSubtreesWithoutOverlapAndTellsTheSelection()
         {
             TELRILIA_UI_TreeView tree = new TELRILIA_UI_TreeView("Root", "Root", m_Container, m_Font);

@@ -47,8 +47,8 @@ namespace OBLERO
         {
             m_View = new Viewport();
             m_View.X = x; m_View.Y = y; m_View.Height = height; m_View.Width = width;
-            // The bounding rectangle is copied once; setting X, Y, Width or Height later moves
-            // only the viewport, not the hit area used by SetHighlighted and SetSelected.
+            // The bounding rectangle is the hit area used by SetHighlighted and SetSelected; the
+            // X, Y, Width and Height setters move it together with the viewport.
             m_BoundingRectangle = new Rectangle(x, y, width, height);
             m_Items = new List<TELRILIA_UI_Item>();
             m_ClearColor = clearColor;
@@ -101,6 +101,7 @@ namespace OBLERO
             set
             {
                 m_View.X = value;
+                m_BoundingRectangle.X = value;
             }
         }
         /// <summary>
@@ -115,6 +116,7 @@ namespace OBLERO
             set
             {
                 m_View.Y = value;
+                m_BoundingRectangle.Y = value;
             }
         }
         /// <summary>
@@ -129,6 +131,7 @@ namespace OBLERO
             set
             {
                 m_View.Width = value;
+                m_BoundingRectangle.Width = value;
             }
         }
         /// <summary>
@@ -143,6 +146,7 @@ namespace OBLERO
             set
             {
                 m_View.Height = value;
+                m_BoundingRectangle.Height = value;
             }
         }
         /// <summary>
