@@ -260,15 +260,15 @@ namespace OBLERO
             if (m_IsVisible)
             {
                 //set the source image rect x offset based on selected and highlighted flags
-                int SourceImgRectY = 0;
+                int sourceImageRectX = 0;
                 // The image is a row of frames: normal at 0, highlighted at one width, checked at
                 // two widths, checked and highlighted at three widths, giving 0, 13, 26 and 39.
                 if (m_Highlighted)
-                    SourceImgRectY = CHECKBOX_WIDTH;
+                    sourceImageRectX = CHECKBOX_WIDTH;
                 if (m_Selected)
-                    SourceImgRectY += CHECKBOX_WIDTH * 2;
+                    sourceImageRectX += CHECKBOX_WIDTH * 2;
                 //set new X position
-                m_SourceImageRect.X = SourceImgRectY;
+                m_SourceImageRect.X = sourceImageRectX;
                 //draw the checkbox image
                 spriteBatch.Draw(CHECKBOX_IMAGE, m_DrawArea, m_SourceImageRect, m_TintColor);
                 //draw the label

@@ -11,7 +11,7 @@ namespace OBLERO
     /// </summary>
     public class TELRILIA_UI_Label : TELRILIA_UI_Element
     {
-        private static readonly string CONTENT_CHECKBOX_PATH_NAME = "Images/LabelSelectedBackground";
+        private static readonly string CONTENT_SELECTED_BACKGROUND_PATH_NAME = "Images/LabelSelectedBackground";
         /// <summary>
         /// One-pixel source area of the background texture, stretched over the background rectangle
         /// when drawn.
@@ -76,7 +76,7 @@ namespace OBLERO
 
         public static void InitializeImage(ContentManager content)
         {
-            SELECTED_BACKGROUND_IMAGE = content.Load<Texture2D>(CONTENT_CHECKBOX_PATH_NAME);
+            SELECTED_BACKGROUND_IMAGE = content.Load<Texture2D>(CONTENT_SELECTED_BACKGROUND_PATH_NAME);
         }
         
         public Vector2 Position

@@ -19,7 +19,7 @@ namespace OBLERO
     public class TELRILIA_UI_RadioButton : TELRILIA_UI_CheckBox
     {
         // radio button texture.
-        private static Texture2D RADIOBOX_IMAGE;
+        private static Texture2D RADIOBUTTON_IMAGE;
         // Path to content file.
         static readonly string CONTENT_RADIOBUTTON_PATH_NAME = @"Images/RadioButton";
         // spacing in pixels between the radio button image and the label.
@@ -87,7 +87,7 @@ namespace OBLERO
         /// <param name="content">ContentManager</param>
         public static void InitializeImage(ContentManager content)
         {
-            RADIOBOX_IMAGE = content.Load<Texture2D>(CONTENT_RADIOBUTTON_PATH_NAME);
+            RADIOBUTTON_IMAGE = content.Load<Texture2D>(CONTENT_RADIOBUTTON_PATH_NAME);
         }
         public override void SetHighlighted(Point mousePosition)
         {
@@ -104,16 +104,16 @@ namespace OBLERO
             if (m_IsVisible)
             {
                 //set the source image rect x offset based on selected and highlighted flags
-                int SourceImgRectY = 0;
+                int sourceImageRectX = 0;
                 // Same frame layout as the check box, stepped by 12: 0, 12, 24 and 36.
                 if (m_Highlighted)
-                    SourceImgRectY = RADIOBUTTON_WIDTH;
+                    sourceImageRectX = RADIOBUTTON_WIDTH;
                 if (m_Selected)
-                    SourceImgRectY += RADIOBUTTON_WIDTH * 2;
+                    sourceImageRectX += RADIOBUTTON_WIDTH * 2;
                 //set new X position
-                m_SourceImageRect.X = SourceImgRectY;
+                m_SourceImageRect.X = sourceImageRectX;
                 //draw the radio button image
-                spriteBatch.Draw(RADIOBOX_IMAGE, m_DrawArea, m_SourceImageRect, m_TintColor);
+                spriteBatch.Draw(RADIOBUTTON_IMAGE, m_DrawArea, m_SourceImageRect, m_TintColor);
                 //draw the label
                 m_Label.Draw(graphics, spriteBatch);
             }

@@ -37,10 +37,10 @@ namespace OBLERO
         private string m_Key;
         // Key value as a label so it can be drawn.
         private TELRILIA_UI_Label m_Label;
-        // Collaspe flag.
+        // Collapse flag.
         bool m_IsCollapsed;
         // Spacing between the image and label.
-        int m_CollaspImageToLabelSpacing;
+        int m_CollapseImageToLabelSpacing;
         // Vertical spacing.
         int m_VerticalTextSpacing;
         // Horizontal children offset.
@@ -76,7 +76,7 @@ namespace OBLERO
             m_Label = new TELRILIA_UI_Label(key, container, spriteFont);
             m_VerticalTextSpacing = 3;
             m_ChildrenHorizontalOffset = 10;
-            m_CollaspImageToLabelSpacing = 5;
+            m_CollapseImageToLabelSpacing = 5;
             m_Position = new Vector2();
             m_ChildrenHeight = 0;
             m_Container = container;
@@ -193,7 +193,7 @@ namespace OBLERO
                 labelYPos = m_Position.Y + (TREE_VIEW_HEIGHT - m_Label.Font.LineSpacing) / 2;
             }
 
-            m_Label.SetPosition(m_Position.X + TREE_VIEW_WIDTH + m_CollaspImageToLabelSpacing, labelYPos);
+            m_Label.SetPosition(m_Position.X + TREE_VIEW_WIDTH + m_CollapseImageToLabelSpacing, labelYPos);
         }
         /// <summary>
         /// Set the position.
