@@ -48,55 +48,55 @@ namespace XNAGUI
             base.Initialize();
             // Each container takes x, y, width, height and a fill colour; they are added to the
             // GUI later in this order.
-            TELRILIA_UI_Container tempContainer = new TELRILIA_UI_Container(20,60,790,535, Color.Azure);
-            TELRILIA_UI_Container tempContainer1 = new TELRILIA_UI_Container(10,200,780,390, Color.SlateGray);
-            TELRILIA_UI_Container tempContainer2 = new TELRILIA_UI_Container(300, 300, 400, 100, Color.Silver);
+            TELRILIA_UI_Container container1 = new TELRILIA_UI_Container(20,60,790,535, Color.Azure);
+            TELRILIA_UI_Container container2 = new TELRILIA_UI_Container(10,200,780,390, Color.SlateGray);
+            TELRILIA_UI_Container container3 = new TELRILIA_UI_Container(300, 300, 400, 100, Color.Silver);
             // Rows are spaced by the font's line spacing plus 3 pixels, so m_Arial8 must already
             // be loaded here; base.Initialize above triggers LoadContent.
             for (int i = 0; i < 5; i++)
             {
                 // Items in one container share the keys "CheckBox0" to "CheckBox4"; the other
                 // containers reuse them, so keys are only distinct per container.
-                tempContainer.AddItem(new TELRILIA_UI_Item("CheckBox" + i,
+                container1.AddItem(new TELRILIA_UI_Item("CheckBox" + i,
                     (new TELRILIA_UI_CheckBox("Container 1: Check Box " + i,
                         new Vector2(5, 5 + i * (m_Arial8.LineSpacing + 3)),
-                        tempContainer, 
+                        container1, 
                         m_Arial8))));
-                tempContainer1.AddItem(new TELRILIA_UI_Item("CheckBox" + i, 
+                container2.AddItem(new TELRILIA_UI_Item("CheckBox" + i, 
                     (new TELRILIA_UI_CheckBox("Container 2: Check Box " + i, 
                         new Vector2(5, 5 + i * (m_Arial8.LineSpacing + 3)),
-                        tempContainer1, 
+                        container2, 
                         m_Arial8))));
-                tempContainer2.AddItem(new TELRILIA_UI_Item("CheckBox" + i, 
+                container3.AddItem(new TELRILIA_UI_Item("CheckBox" + i, 
                     (new TELRILIA_UI_CheckBox("Container 3: Check Box " + i, 
                         new Vector2(5, 5 + i * (m_Arial8.LineSpacing + 3)),
-                        tempContainer2, 
+                        container3, 
                         m_Arial8))));
             }
             // The two sets sit in the same container at x 200 and x 400, so each set's buttons
             // line up with the check box rows.
-            TELRILIA_UI_RadioButtonSet tempRadioSet1, tempRadioSet2;
-            tempRadioSet1 = new TELRILIA_UI_RadioButtonSet();
+            TELRILIA_UI_RadioButtonSet radioSet1, radioSet2;
+            radioSet1 = new TELRILIA_UI_RadioButtonSet();
             //add radio set to container.
-            tempContainer.AddItem(new TELRILIA_UI_Item("Radio Set 1", tempRadioSet1));
+            container1.AddItem(new TELRILIA_UI_Item("Radio Set 1", radioSet1));
             //add radio buttons to radio set
             for (int i = 0; i < 5; i++)
             {
                 //add radio buttons to both containers (Needs to go after container has the set added to itself in order to keep radio buttons grouped together.
-                tempRadioSet1.addRadioButton(new TELRILIA_UI_RadioButton("Radio Set 1: Radio Button " + i,
+                radioSet1.addRadioButton(new TELRILIA_UI_RadioButton("Radio Set 1: Radio Button " + i,
                         new Vector2(200, 5 + i * (m_Arial8.LineSpacing + 3)),
-                        tempContainer,
+                        container1,
                         m_Arial8));
             }
-            tempRadioSet2 = new TELRILIA_UI_RadioButtonSet();
-            tempContainer.AddItem(new TELRILIA_UI_Item("Radio Set 2", tempRadioSet2));
+            radioSet2 = new TELRILIA_UI_RadioButtonSet();
+            container1.AddItem(new TELRILIA_UI_Item("Radio Set 2", radioSet2));
             //add radio buttons to radio set
             for (int i = 0; i < 5; i++)
             {
                 //add radio buttons to both containers (Needs to go after container has the set added to itself in order to keep radio buttons grouped together.
-                tempRadioSet2.addRadioButton(new TELRILIA_UI_RadioButton("Radio Set 2: Radio Button " + i,
+                radioSet2.addRadioButton(new TELRILIA_UI_RadioButton("Radio Set 2: Radio Button " + i,
                         new Vector2(400, 5 + i * (m_Arial8.LineSpacing + 3)),
-                        tempContainer,
+                        container1,
                         m_Arial8));
             }
 
@@ -104,69 +104,69 @@ namespace XNAGUI
             // buttons are placed.
             for (int i = 0; i < 5; i++)
             {
-                tempContainer1.AddItem(new TELRILIA_UI_Item("Label " + i, 
+                container2.AddItem(new TELRILIA_UI_Item("Label " + i, 
                     (new TELRILIA_UI_Label("Label " + i, 
                         new Vector2(200, 5 + i * (m_Arial8.LineSpacing + 3)),
-                        tempContainer1,
+                        container2,
                         m_Arial8))));
             }
 
             // The label text starts from the slider's current value and sits 5 pixels right of the
             // slider; the listener keeps it in step afterwards.
-            TELRILIA_UI_SliderBar sldbr = new TELRILIA_UI_SliderBar(new Vector2(400, 5), 100, tempContainer1);
-            TELRILIA_UI_Label lbl1 = new TELRILIA_UI_Label(sldbr.Value + "", sldbr.getPosition() + new Vector2(sldbr.Width + 5, 0), tempContainer1, m_Arial8);
-            sldbr.AddListener(new SliderBarListener(sldbr,lbl1));
+            TELRILIA_UI_SliderBar sliderBar1 = new TELRILIA_UI_SliderBar(new Vector2(400, 5), 100, container2);
+            TELRILIA_UI_Label label1 = new TELRILIA_UI_Label(sliderBar1.Value + "", sliderBar1.getPosition() + new Vector2(sliderBar1.Width + 5, 0), container2, m_Arial8);
+            sliderBar1.AddListener(new SliderBarListener(sliderBar1,label1));
             // Sliders are stacked with line spacing plus 10 pixels, wider than the check box rows,
             // to leave room for the bar.
-            TELRILIA_UI_SliderBar sldbr1 = new TELRILIA_UI_SliderBar(new Vector2(400, 5 + (m_Arial8.LineSpacing + 10)), 100, tempContainer1);
+            TELRILIA_UI_SliderBar sliderBar2 = new TELRILIA_UI_SliderBar(new Vector2(400, 5 + (m_Arial8.LineSpacing + 10)), 100, container2);
             // Value and width are set before the label is built, so the label starts at the new
             // value and at the new right edge, 205 pixels from x 400.
-            sldbr1.SetValue(0);
-            sldbr1.SetWidth(200);
-            TELRILIA_UI_Label lbl2 = new TELRILIA_UI_Label(sldbr1.Value + "", sldbr1.getPosition() + new Vector2(sldbr1.Width + 5, 0), tempContainer1, m_Arial8);
-            sldbr1.AddListener(new SliderBarListener(sldbr1, lbl2));
+            sliderBar2.SetValue(0);
+            sliderBar2.SetWidth(200);
+            TELRILIA_UI_Label label2 = new TELRILIA_UI_Label(sliderBar2.Value + "", sliderBar2.getPosition() + new Vector2(sliderBar2.Width + 5, 0), container2, m_Arial8);
+            sliderBar2.AddListener(new SliderBarListener(sliderBar2, label2));
 
-            TELRILIA_UI_SliderBar sldbr2 = new TELRILIA_UI_SliderBar(new Vector2(400, 5 + 2 * (m_Arial8.LineSpacing + 10)), 100, tempContainer1);
-            sldbr2.SetValue(100);
-            sldbr2.SetWidth(75);
-            TELRILIA_UI_Label lbl3 = new TELRILIA_UI_Label(sldbr2.Value + "", sldbr2.getPosition() + new Vector2(sldbr2.Width + 5, 0), tempContainer1, m_Arial8);
-            sldbr2.AddListener(new SliderBarListener(sldbr2, lbl3));
+            TELRILIA_UI_SliderBar sliderBar3 = new TELRILIA_UI_SliderBar(new Vector2(400, 5 + 2 * (m_Arial8.LineSpacing + 10)), 100, container2);
+            sliderBar3.SetValue(100);
+            sliderBar3.SetWidth(75);
+            TELRILIA_UI_Label label3 = new TELRILIA_UI_Label(sliderBar3.Value + "", sliderBar3.getPosition() + new Vector2(sliderBar3.Width + 5, 0), container2, m_Arial8);
+            sliderBar3.AddListener(new SliderBarListener(sliderBar3, label3));
 
 
             // Sliders and labels are created first but added to the container only here, after
             // their listeners are attached.
-            tempContainer1.AddItem(new TELRILIA_UI_Item("SliderBar1", sldbr));
-            tempContainer1.AddItem(new TELRILIA_UI_Item("Label1", lbl1));
-            tempContainer1.AddItem(new TELRILIA_UI_Item("SliderBar2", sldbr1));
-            tempContainer1.AddItem(new TELRILIA_UI_Item("Label2", lbl2));
-            tempContainer1.AddItem(new TELRILIA_UI_Item("SliderBar3", sldbr2));
-            tempContainer1.AddItem(new TELRILIA_UI_Item("Label3", lbl3));
+            container2.AddItem(new TELRILIA_UI_Item("SliderBar1", sliderBar1));
+            container2.AddItem(new TELRILIA_UI_Item("Label1", label1));
+            container2.AddItem(new TELRILIA_UI_Item("SliderBar2", sliderBar2));
+            container2.AddItem(new TELRILIA_UI_Item("Label2", label2));
+            container2.AddItem(new TELRILIA_UI_Item("SliderBar3", sliderBar3));
+            container2.AddItem(new TELRILIA_UI_Item("Label3", label3));
 
             // AddChild with two strings adds under the root; with three, the first names the
             // existing parent, so parents must be added before their children.
-            TELRILIA_UI_TreeView tv = new TELRILIA_UI_TreeView("Root", "Root", tempContainer1, m_Arial8);
-            tv.AddChild("Child 1", "Child 1");
-            tv.AddChild("Child 2", "Child 2");
-            tv.AddChild("Child 3", "Child 3");
-            tv.AddChild("Child 4", "Child 4");
-            tv.AddChild("Child 1", "Child 1 of Child 1", "Child 1 of Child 1");
-            tv.AddChild("Child 1", "Child 2 of Child 1", "Child 2 of Child 1");
-            tv.AddChild("Child 1", "Child 3 of Child 1", "Child 3 of Child 1");
-            tv.AddChild("Child 2", "Child 1 of Child 2", "Child 1 of Child 2");
-            tv.AddChild("Child 2", "Child 2 of Child 2", "Child 2 of Child 2");
-            tv.AddChild("Child 2", "Child 3 of Child 2", "Child 3 of Child 2");
-            tv.AddChild("Child 3", "Child 1 of Child 3", "Child 1 of Child 3");
-            tv.AddChild("Child 3", "Child 2 of Child 3", "Child 2 of Child 3");
-            tv.AddChild("Child 3", "Child 3 of Child 3", "Child 3 of Child 3");
-            tv.Position = new Vector2(10, 100);
+            TELRILIA_UI_TreeView treeView = new TELRILIA_UI_TreeView("Root", "Root", container2, m_Arial8);
+            treeView.AddChild("Child 1", "Child 1");
+            treeView.AddChild("Child 2", "Child 2");
+            treeView.AddChild("Child 3", "Child 3");
+            treeView.AddChild("Child 4", "Child 4");
+            treeView.AddChild("Child 1", "Child 1 of Child 1", "Child 1 of Child 1");
+            treeView.AddChild("Child 1", "Child 2 of Child 1", "Child 2 of Child 1");
+            treeView.AddChild("Child 1", "Child 3 of Child 1", "Child 3 of Child 1");
+            treeView.AddChild("Child 2", "Child 1 of Child 2", "Child 1 of Child 2");
+            treeView.AddChild("Child 2", "Child 2 of Child 2", "Child 2 of Child 2");
+            treeView.AddChild("Child 2", "Child 3 of Child 2", "Child 3 of Child 2");
+            treeView.AddChild("Child 3", "Child 1 of Child 3", "Child 1 of Child 3");
+            treeView.AddChild("Child 3", "Child 2 of Child 3", "Child 2 of Child 3");
+            treeView.AddChild("Child 3", "Child 3 of Child 3", "Child 3 of Child 3");
+            treeView.Position = new Vector2(10, 100);
             // Child 3 is collapsed after its children are added, so it starts closed with its
             // three children hidden.
-            tv.GetChild("Child 3").IsCollapsed = true;
-            tempContainer1.AddItem(new TELRILIA_UI_Item("TreeView", tv));
+            treeView.GetChild("Child 3").IsCollapsed = true;
+            container2.AddItem(new TELRILIA_UI_Item("TreeView", treeView));
 
-            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer", tempContainer));
-            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer1", tempContainer1));
-            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer2", tempContainer2));
+            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer", container1));
+            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer1", container2));
+            m_GUI.AddItem(new TELRILIA_UI_Item("tempContainer2", container3));
             // Rebuilt to the full back buffer because Draw resets the device viewport to it every
             // frame.
             m_DefaultViewPort = new Viewport();
