@@ -89,11 +89,6 @@ namespace OBLERO
         {
             RADIOBUTTON_IMAGE = content.Load<Texture2D>(CONTENT_RADIOBUTTON_PATH_NAME);
         }
-        public override void SetHighlighted(Point mousePosition)
-        {
-            // The base method tells the mouse-over listeners.
-            base.SetHighlighted(mousePosition);
-        }
         /// <summary>
         /// Draw radio button.
         /// </summary>
